@@ -518,13 +518,13 @@ private void PrepareLayout(int x,int y){
     #region 计算主体文本的显示区域
     SizeText=g.MeasureString(m_Content,m_FontContent,m_MaxContentWidth,m_FormatContent);
     m_RcContent=new Rectangle(m_RcIcon.Right+gap,m_RcTitle.Bottom+gap,(int)SizeText.Width+1,(int)SizeText.Height+1);
+    if(!bTitleExist)
+        m_RcContent.Y=m_RcTitle.Y;
     //主题内容的矩形左上角坐标的y必然大于等于图标矩形的左上角坐标
     //如果没有显示图标，或者主体文本矩形不在图标右侧的范围内，
     //我们让主体区域的左上角坐标变得左对齐 
     if(!(bIconExist && (m_RcContent.Y<=m_RcIcon.Bottom)))
         m_RcContent.X=m_RcIcon.Left;
-    if(!bTitleExist)
-        m_RcContent.Y=m_RcTitle.Y;
     if((m_Content==null)||(m_Content.Length<1)){//主体内容为空
         if(b_ShowCloseButton)
             m_RcContent.Height=m_RcClose.Height;
