@@ -12,18 +12,14 @@ public class BalloonTipTests
     // Sends mouse messages through the form's own WndProc and paints it, as Windows would.
     class TestBalloon : BalloonTip_tmp
     {
-        public void ClickAt(int x, int y)
-        {
-            Message down = Message.Create(Handle, 0x0201, IntPtr.Zero, (IntPtr)((y << 16) | x));
-            WndProc(ref down);
-            Message up = Message.Create(Handle, 0x0202, IntPtr.Zero, (IntPtr)((y << 16) | x));
-            WndProc(ref up);
-        }
+        public void PressAt(int x, int y) { Send(0x0201, x, y); }   // WM_LBUTTONDOWN
 
-        public void PressAt(int x, int y)
+        public void ClickAt(int x, int y) { PressAt(x, y); Send(0x0202, x, y); }   // then WM_LBUTTONUP
+
+        void Send(int msg, int x, int y)
         {
-            Message down = Message.Create(Handle, 0x0201, IntPtr.Zero, (IntPtr)((y << 16) | x));
-            WndProc(ref down);
+            Message m = Message.Create(Handle, msg, IntPtr.Zero, (IntPtr)((y << 16) | x));
+            WndProc(ref m);
         }
 
         public Color PixelAt(int x, int y)
