@@ -98,18 +98,18 @@ public class BalloonTipTests
         };
         for (int i = 0; i < changes.Length; i++)
         {
-            using (var balloon = new BalloonTip_tmp())
+            foreach (bool hide in new[] { false, true })
             {
-                balloon.ShowAt(X, Y, "Title", TwoLines, BalloonTipIconType.None);
-                Size shown = balloon.Size;
-                changes[i](balloon);
-                Assert.True(shown != balloon.Size, "shown, change " + i);
-
-                balloon.ShowAt(X, Y, "Title", TwoLines, BalloonTipIconType.None);
-                balloon.Disappear();
-                Size hidden = balloon.Size;
-                changes[i](balloon);
-                Assert.True(hidden == balloon.Size, "hidden, change " + i);
+                // a fresh balloon each time, so that the setter sees a new value
+                using (var balloon = new BalloonTip_tmp())
+                {
+                    balloon.ShowAt(X, Y, "Title", TwoLines, BalloonTipIconType.None);
+                    if (hide)
+                        balloon.Disappear();
+                    Size before = balloon.Size;
+                    changes[i](balloon);
+                    Assert.True(hide == (before == balloon.Size), (hide ? "hidden" : "shown") + ", change " + i);
+                }
             }
         }
     }
