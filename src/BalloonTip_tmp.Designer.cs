@@ -460,7 +460,7 @@ namespace tmp.ll{
             this.ClientSize = new System.Drawing.Size(808, 454);
             this.ControlBox = false;
             this.Controls.Add(this.pictureBox1);
-            this.Enabled = false;
+            this.Enabled = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.MaximizeBox = false;

@@ -139,6 +139,7 @@ public class BalloonTipTests
             int clicks = 0;
             balloon.BalloonClick += (s, e) => clicks++;
             balloon.ShowAt(X, Y, "Title", TwoLines, BalloonTipIconType.None);
+            Assert.True(balloon.Enabled);   // Windows gives a disabled window no mouse input
 
             balloon.ClickAt(10, balloon.Height - 15);
             Assert.Equal(1, clicks);
