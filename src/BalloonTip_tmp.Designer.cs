@@ -777,6 +777,7 @@ public void Disappear()
                 int y=p >> 16;
                 MouseEventArgs e=new MouseEventArgs(MouseButtons.Left,1,x,y,0);
                 OnMouseUp(e);
+                if(m_CurHover==HoverComponent.BalloonTip)OnClick(e);
                 break;
             }
             default:
