@@ -527,7 +527,7 @@ private void PrepareLayout(int x,int y){
         m_RcContent.X=m_RcIcon.Left;
     if((m_Content==null)||(m_Content.Length<1)){//主体内容为空
         if(b_ShowCloseButton)
-            m_RcContent.Height=m_RcClose.Height;
+            m_RcContent.Height=16;//关闭按钮的高度
     }
 
     #endregion
