@@ -208,6 +208,7 @@ namespace tmp.ll{
         set{
             if(m_IconType!=value){
                 if(value==BalloonTipIconType.None){
+                    if(m_Icon!=null)m_Icon.Dispose();
                     m_Icon=null;
                 }else if(value!=BalloonTipIconType.UserDefined){
                     //获取本程序集的引用
@@ -217,8 +218,10 @@ namespace tmp.ll{
                         asmb.GetName().Name,
                         (int)value);
                     //读取 Icon 资源
-                    Stream s = asmb.GetManifestResourceStream(strRes);
-                    this.m_Icon = new Icon(s, 32, 32);
+                    using(Stream s = asmb.GetManifestResourceStream(strRes)){
+                        if(m_Icon!=null)m_Icon.Dispose();
+                        this.m_Icon = new Icon(s, 32, 32);
+                    }
                 }
                 m_IconType=value;
                 if(this.Visible){
@@ -418,6 +421,14 @@ namespace tmp.ll{
                 if(components != null){
                     components.Dispose();
                 }
+                m_Brush.Dispose();
+                m_Pen.Dispose();
+                m_FormatTitle.Dispose();
+                m_FormatContent.Dispose();
+                if(m_Path!=null)m_Path.Dispose();
+                if(m_Region!=null)m_Region.Dispose();
+                if(m_Icon!=null)m_Icon.Dispose();
+                if(m_CloseButtonBitmap!=null)m_CloseButtonBitmap.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -549,6 +560,7 @@ private void PrepareLayout(int x,int y){
     #endregion
 
     #region 准备绘制气球图形的数据
+    if(m_Path!=null)m_Path.Dispose();
     m_Path=new GraphicsPath();
     int xEnd=this.Width-1;
 
@@ -576,6 +588,7 @@ private void PrepareLayout(int x,int y){
         m_Path.AddLine(0,bottom-r,0,r);
         m_Path.AddArc(0,0,2*r,2*r,180,90);
     m_Path.CloseFigure();
+    if(m_Region!=null)m_Region.Dispose();
     m_Region=new Region(m_Path);
     #endregion
 }
@@ -607,6 +620,7 @@ private void DrawCloseButton(Graphics g){
 
         //在指定的区域绘制切割后的 CloseButton 图形
         g.DrawImage(m_CloseButtonBitmap,m_RcClose,x,0,m_RcClose.Width,m_RcClose.Height,GraphicsUnit.Pixel,imageAttr);     
+        imageAttr.Dispose();
     }
 }
 
