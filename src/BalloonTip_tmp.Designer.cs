@@ -633,7 +633,7 @@ private void DrawCloseButton(Graphics g){
 /// <param name="content">气球的主体文本</param>
 /// <param name="icontype">气球的图标类型</param>
 public void ShowAt(int x,int y,string title,string content,BalloonTipIconType icontype){
-    if(m_Timer.Enabled==true)m_Timer.Enabled=false;
+    if(m_Timer.Enabled)m_Timer.Enabled=false;
 
     this.Title=title;
     this.Content=content;
@@ -807,7 +807,7 @@ public void Disappear()
     private void m_Timer_Tick(object sender, System.EventArgs e){
         m_Timer.Stop();
 
-        double a = this.Opacity; for (double d = a; d >0 ; d -= 0.01) { this.Opacity = d; }
+        for(double d=this.Opacity;d>0;d-=0.01)this.Opacity=d;
 
         //自动关闭
         Disappear();
