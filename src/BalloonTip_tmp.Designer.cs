@@ -646,7 +646,7 @@ public void ShowAt(int x,int y,string title,string content,BalloonTipIconType ic
     PrepareLayout(m_FocusX,m_FocusY);
 
     //设置气球的透明度
-    this.Opacity=100;
+    this.Opacity=1;
 
     //显示窗口但不激活
     ShowWindow(this.Handle,SW_SHOWNOACTIVATE);
