@@ -153,7 +153,7 @@ namespace tmp.ll{
         #region 气球单击事件 类似委托方法
         public event MyControlEventHandler BalloonTip_Click;
 
-        private void btn_Click(object sender, EventArgs e)
+        private void BalloonTip_tmp_Click(object sender, EventArgs e)
         {
             if(BalloonTip_Click!=null)
                 BalloonTip_Click(this);
@@ -484,7 +484,7 @@ namespace tmp.ll{
             this.TopMost = true;
             this.TransparencyKey = System.Drawing.Color.Magenta;
             this.Load += new System.EventHandler(this.BalloonTip_Load);
-            this.Click += new System.EventHandler(this.btn_Click);
+            this.Click += new System.EventHandler(this.BalloonTip_tmp_Click);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
         }
