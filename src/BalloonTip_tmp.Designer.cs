@@ -497,7 +497,7 @@ namespace tmp.ll{
 /// <param name="x">气球焦点的x坐标</param>
 /// <param name="y">气球焦点的y坐标</param>
 private void PrepareLayout(int x,int y){
-    int gap_div_2_tri=(int)(1.5*r);
+    int tail_offset=(int)(1.5*r);
 
     //获取当前环境下绘制用的 Graphics 对象
     Graphics g=this.CreateGraphics();
@@ -556,7 +556,7 @@ private void PrepareLayout(int x,int y){
 
     #region 设置气球的坐标
     //设置气球的位置使箭头指向 x、y
-    this.Location=new Point(x+gap_div_2_tri-this.Width,y-extend-r-m_RcContent.Bottom);
+    this.Location=new Point(x+tail_offset-this.Width,y-extend-r-m_RcContent.Bottom);
     #endregion
 
     #region 准备绘制气球图形的数据
@@ -576,12 +576,12 @@ private void PrepareLayout(int x,int y){
         m_Path.AddArc(xEnd-2*r,bottom-2*r,2*r,2*r,0,90);
 
         //底边线和尾巴
-        m_Path.AddLine(xEnd-r,bottom,xEnd-gap_div_2_tri,bottom);
-        m_Path.AddLine(xEnd-gap_div_2_tri,bottom,xEnd-gap_div_2_tri,bottom+extend);
-        m_Path.AddLine(xEnd-gap_div_2_tri,bottom+extend,xEnd-gap_div_2_tri-extend,bottom);
+        m_Path.AddLine(xEnd-r,bottom,xEnd-tail_offset,bottom);
+        m_Path.AddLine(xEnd-tail_offset,bottom,xEnd-tail_offset,bottom+extend);
+        m_Path.AddLine(xEnd-tail_offset,bottom+extend,xEnd-tail_offset-extend,bottom);
 
         //继续底边和左下角
-        m_Path.AddLine(xEnd-gap_div_2_tri-extend,bottom,r,bottom);
+        m_Path.AddLine(xEnd-tail_offset-extend,bottom,r,bottom);
         m_Path.AddArc(0,bottom-2*r,2*r,2*r,90,90);
 
         //左边线和左上角
