@@ -243,7 +243,9 @@ namespace tmp.ll{
         set{
             if(value!=null){
                 m_IconType=BalloonTipIconType.UserDefined;
+                Icon oldIcon=m_Icon;
                 m_Icon=new Icon(value,32,32);
+                if(oldIcon!=null)oldIcon.Dispose();
                 if(this.Visible){
                     PrepareLayout(m_FocusX,m_FocusY);
                     this.Invalidate();
